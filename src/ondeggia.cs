@@ -36,10 +36,10 @@ public class ondeggia : MonoBehaviour {
 				modificaGrandezzaX = Mathf.Sin(Time.time*velocity+sfasamentoX) * Time.deltaTime * grandezzaAggiunta;
 
 			if(cambiaY)
-				modificaGrandezzaY = Mathf.Sin(Time.time*velocity+sfasamentoX) * Time.deltaTime * grandezzaAggiunta;
+				modificaGrandezzaY = Mathf.Sin(Time.time*velocity+sfasamentoY) * Time.deltaTime * grandezzaAggiunta;
 
 			if(cambiaZ)
-				modificaGrandezzaZ = Mathf.Cos(Time.time*velocity+sfasamentoX) * Time.deltaTime * grandezzaAggiunta;
+				modificaGrandezzaZ = Mathf.Cos(Time.time*velocity+sfasamentoZ) * Time.deltaTime * grandezzaAggiunta;
 				
 				Ondeggia();
 
