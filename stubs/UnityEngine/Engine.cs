@@ -32,13 +32,6 @@ namespace UnityEngine
 		static List<Tuple<MonoBehaviour, string, float>> invokes = new List<Tuple<MonoBehaviour, string, float>>();
 		static HashSet<long> touching = new HashSet<long>();
 
-		public static void Run(float seconds)
-		{
-			float end = Time.time + seconds;
-			while (running && Time.time < end)
-				Frame();
-		}
-
 		public static void Frame()
 		{
 			Time.deltaTime = frameTime * Time.timeScale;

@@ -69,7 +69,7 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
-		internal Component AddComponent(Type type)
+		public Component AddComponent(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
@@ -83,6 +83,15 @@ namespace UnityEngine
 				if (c is T)
 					return (T)c;
 			return null;
+		}
+
+		public T[] GetComponents<T>() where T : Component
+		{
+			List<T> found = new List<T>();
+			foreach (Component c in components)
+				if (c is T)
+					found.Add((T)c);
+			return found.ToArray();
 		}
 
 		public Component GetComponent(string type)
