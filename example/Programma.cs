@@ -158,7 +158,7 @@ public static class Programma {
 			// Panels parked below the view are not on screen.
 			if (radice.position.y > -20)
 			{
-				schermo.AppendLine (percorso (testo.transform) + ": " + testo.text.Replace ("\n", "\n    "));
+				schermo.AppendLine (percorso (testo.transform) + ": " + testo.text.Replace ("\n", "\n    ") + (testo.color == Color.red ? "  [red]" : ""));
 			}
 		}
 		// The backdrop maze of the menu has 20-unit cells.
