@@ -639,11 +639,12 @@ public class generatoreMondo : MonoBehaviour
 		{
 			for (int i=0; i<classificaPunti.Count; i++)
 			{
-				// Entries past SCORES_NUMBER_MAX are not written; slots beyond the list's length
-				// keep their old values.
+				// The list runs from the lowest score up: past SCORES_NUMBER_MAX entries the lowest
+				// are left out, so the best are written; slots beyond the list's length keep their
+				// old values.
 				if (i < SCORES_NUMBER_MAX)
 				{
-					PlayerPrefs.SetString("score" + i, classificaPunti [i]);
+					PlayerPrefs.SetString("score" + i, classificaPunti [i + Math.Max (0, classificaPunti.Count - SCORES_NUMBER_MAX)]);
 				}
 			}
 		}

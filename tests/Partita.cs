@@ -103,12 +103,12 @@ public abstract class Partita : IDisposable {
 		esegui ("mouse " + punto (eroe.transform.position), "key E", "key E up");
 	}
 
-	// Walks up to the enemy, stopping short of it, and shoots it.
+	// Walks up close to the target and fires one shot at it.
 	protected static void sparaA (GameObject bersaglio)
 	{
 		Vector3 verso = bersaglio.transform.position - eroe.transform.position;
 		verso.y = 0;
-		cammina (bersaglio.transform.position - verso.normalized * 5);
-		esegui ("mouse " + punto (bersaglio.transform.position), "wait 0.1", "key Space", "wait 0.2", "key Space up", "wait 0.3");
+		cammina (bersaglio.transform.position - verso.normalized * 2.5f);
+		esegui ("mouse " + punto (bersaglio.transform.position), "wait 0.1", "key Space", "key Space up", "wait 0.3");
 	}
 }
