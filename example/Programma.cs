@@ -147,7 +147,7 @@ public static class Programma {
 			}
 		}
 		SmoothFollow segui = GameObject.Find ("Main Camera").GetComponent<SmoothFollow> ();
-		schermo.AppendLine ("camera follows " + (segui.target == null ? "nothing" : segui.target.name));
+		schermo.AppendLine ("camera follows " + (segui.target == null ? "nothing" : segui.target.name) + " at distance " + segui.distance + ", height " + segui.height);
 		foreach (Text testo in Object.FindObjectsOfType (typeof(Text)))
 		{
 			Transform radice = testo.transform;

@@ -86,10 +86,10 @@ public abstract class Partita : IDisposable {
 		esegui ("mouse " + punto (meta) + " down", "wait 8", "mouse up");
 	}
 
-	// Short steps, so that towed captives keep within reach.
+	// Short steps, so that towed captives keep within reach, until there or the level is over.
 	protected static void camminaAPassi (Vector3 meta)
 	{
-		for (int i=0; i<60 && aTerra (eroe.transform.position, meta) > 1; i++)
+		for (int i=0; i<60 && aTerra (eroe.transform.position, meta) > 1 && !gameLogicController.quadro_finito; i++)
 		{
 			Vector3 verso = meta - eroe.transform.position;
 			verso.y = 0;
