@@ -35,7 +35,7 @@ public class GiocoTests : Partita {
 		Assert.Equal (0, aTerra (GameObject.Find ("obiettivo_camminata").transform.position, meta), 2);
 		Assert.Equal (0, aTerra (eroe.transform.position, partenza), 3);
 		cammina (meta);
-		Assert.Equal (0, aTerra (eroe.transform.position, meta), 1);
+		Assert.InRange (aTerra (eroe.transform.position, meta), 0, 0.5f);
 	}
 
 	[Fact]
@@ -111,7 +111,7 @@ public class GiocoTests : Partita {
 		sparaA (tutti<nemicoController> ()[0].gameObject);
 		cammina (tutti<prigionieroController> ()[0].transform.position);
 		raggio ();
-		camminaAPassi (salvataggio);
+		cammina (salvataggio, 5);
 		for (int i=0; i<20 && !gameLogicController.level_completed; i++)
 		{
 			esegui ("wait 0.5");
@@ -133,6 +133,7 @@ public class GiocoTests : Partita {
 		statistiche.score = 50;
 		cammina (tutti<nemicoController> ()[0].transform.position);
 		Assert.True (gameLogicController.gameOver);
+		esegui ("wait 3.1");
 		Assert.Equal ("mainMenu", Application.loadedLevelName);
 		Assert.Equal (1, PlayerPrefs.GetInt ("num_game_overs"));
 		Assert.StartsWith ("1|50|", PlayerPrefs.GetString ("score0"));

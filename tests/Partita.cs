@@ -80,20 +80,16 @@ public abstract class Partita : IDisposable {
 		return new Vector3 (a.x - b.x, 0, a.z - b.z).magnitude;
 	}
 
-	// Holds the mouse button over the point until the hero stands there.
-	protected static void cammina (Vector3 meta)
+	// Holds the mouse button over points at most "passo" ahead, so that each stays in front of the
+	// camera (towed captives keep within reach at 5), until the hero stands there or the level
+	// is over.
+	protected static void cammina (Vector3 meta, float passo = 20)
 	{
-		esegui ("mouse " + punto (meta) + " down", "wait 8", "mouse up");
-	}
-
-	// Short steps, so that towed captives keep within reach, until there or the level is over.
-	protected static void camminaAPassi (Vector3 meta)
-	{
-		for (int i=0; i<60 && aTerra (eroe.transform.position, meta) > 1 && !gameLogicController.quadro_finito; i++)
+		for (int i=0; i<60 && !gameLogicController.quadro_finito && aTerra (eroe.transform.position, meta) > 0.5f; i++)
 		{
 			Vector3 verso = meta - eroe.transform.position;
 			verso.y = 0;
-			esegui ("mouse " + punto (eroe.transform.position + verso.normalized * Math.Min (5, verso.magnitude)) + " down", "wait 1");
+			esegui ("mouse " + punto (eroe.transform.position + verso.normalized * Math.Min (passo, verso.magnitude)) + " down", "wait " + passo / 5);
 		}
 		esegui ("mouse up");
 	}
