@@ -29,9 +29,9 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		public Dictionary<string, Color> colors = new Dictionary<string, Color>();
-		public Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
-		public Dictionary<string, Vector2> textureScales = new Dictionary<string, Vector2>();
+		Dictionary<string, Color> colors = new Dictionary<string, Color>();
+		Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
+		Dictionary<string, Vector2> textureScales = new Dictionary<string, Vector2>();
 
 		public Material(string name) { this.name = name; }
 

@@ -14,7 +14,6 @@ namespace UnityEngine
 
 	public struct ContactPoint
 	{
-		public Collider thisCollider;
 		public Collider otherCollider;
 	}
 
@@ -168,7 +167,7 @@ namespace UnityEngine
 		static void SendCollision(Collider self, Collider other)
 		{
 			Collision collision = new Collision();
-			collision.contacts = new ContactPoint[] { new ContactPoint { thisCollider = self, otherCollider = other } };
+			collision.contacts = new ContactPoint[] { new ContactPoint { otherCollider = other } };
 			foreach (Component c in self.gameObject.components.ToArray())
 				if (c is MonoBehaviour && !c.IsDead)
 					Send((MonoBehaviour)c, "OnCollisionEnter", collision);
