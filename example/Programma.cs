@@ -24,7 +24,11 @@ public static class Programma {
 		string riga;
 		while (Engine.running && (riga = Console.ReadLine ()) != null)
 		{
-			Console.WriteLine (esegui (riga));
+			string risposta = esegui (riga);
+			if (risposta.Length > 0)
+			{
+				Console.WriteLine (risposta.TrimEnd ());
+			}
 		}
 	}
 
