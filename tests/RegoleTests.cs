@@ -94,7 +94,8 @@ public class RegoleTests : Partita {
 	public void colpiUccidonoIPrigionieriEPietrificanoINemiciDalTipoQuattro ()
 	{
 		livelloInCorso ();
-		sparaA (tutti<prigionieroController> ()[0].gameObject);
+		// The nearest, so that no other captive stands in the line of fire.
+		sparaA (tutti<prigionieroController> ().OrderBy (p => Vector3.Distance (p.transform.position, eroe.transform.position)).First ().gameObject);
 		Assert.Equal (1, statistiche.captives_killed);
 		Assert.Equal (0, statistiche.score);
 
