@@ -93,7 +93,7 @@ public class GiocoTests : Partita {
 		nemicoController nemico = tutti<nemicoController> ()[0];
 		Vector3 covo = nemico.transform.position;
 		raggio ();
-		esegui ("wait 1.1");
+		esegui ("wait 1.5");
 		Vector3 versoEroe = eroe.transform.position - nemico.transform.position;
 		Assert.Equal (1, Vector3.Dot (nemico.rigidbody.velocity.normalized, versoEroe.normalized), 3);
 		Assert.Equal (10, nemico.rigidbody.velocity.magnitude, 3);

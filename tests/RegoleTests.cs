@@ -91,14 +91,9 @@ public class RegoleTests : Partita {
 	}
 
 	[Fact]
-	public void colpiUccidonoIPrigionieriEPietrificanoINemiciDalTipoQuattro ()
+	public void colpiPietrificanoINemiciDalTipoQuattroEUccidonoIPrigionieri ()
 	{
 		livelloInCorso ();
-		// The nearest, so that no other captive stands in the line of fire.
-		sparaA (tutti<prigionieroController> ().OrderBy (p => Vector3.Distance (p.transform.position, eroe.transform.position)).First ().gameObject);
-		Assert.Equal (1, statistiche.captives_killed);
-		Assert.Equal (0, statistiche.score);
-
 		nemicoController nemico = tutti<nemicoController> ()[0];
 		nemico.tipoNemico = nemico.numeroColpiPerMorire = 4;
 		nemico.ferimenti = 3;
@@ -108,6 +103,13 @@ public class RegoleTests : Partita {
 		Assert.True (nemico.rigidbody.useGravity);
 		Assert.Equal (10, statistiche.score);
 		Assert.Equal (1, statistiche.enemies_killed);
+
+		// Once the petrified body has fallen out of the way, the nearest captive, so that no
+		// other stands in the line of fire.
+		esegui ("wait 2");
+		sparaA (tutti<prigionieroController> ().OrderBy (p => Vector3.Distance (p.transform.position, eroe.transform.position)).First ().gameObject);
+		Assert.Equal (1, statistiche.captives_killed);
+		Assert.Equal (10, statistiche.score);
 	}
 
 	[Fact]
