@@ -104,7 +104,7 @@ public static class Programma {
 			foreach (MonoBehaviour script in oggetto.GetComponents<MonoBehaviour> ())
 			{
 				System.Reflection.MethodInfo metodo = script.GetType ().GetMethod (bottone.Substring (punto + 1), Type.EmptyTypes);
-				if (metodo != null && metodo.IsPublic)
+				if (metodo != null)
 				{
 					metodo.Invoke (script, null);
 					return null;
