@@ -65,23 +65,13 @@ public class GiocoTests : Partita {
 	public void sparoUccideIlNemico ()
 	{
 		livelloInCorso ();
-		StringWriter uscita = new StringWriter ();
-		TextWriter console = Console.Out;
-		Console.SetOut (uscita);
-		try
-		{
-			sparaA (tutti<nemicoController> ()[0].gameObject);
-		}
-		finally
-		{
-			Console.SetOut (console);
-		}
+		string uscita = stampato (() => sparaA (tutti<nemicoController> ()[0].gameObject));
 		Assert.Empty (tutti<nemicoController> ());
 		Assert.Equal (10, statistiche.score);
 		Assert.Equal (1, statistiche.enemies_killed);
 		Assert.InRange (statistiche.shots, 1, 5);
-		Assert.Contains ("[sound] sparo", uscita.ToString ());
-		Assert.Contains ("[sound] esplosioneNemico", uscita.ToString ());
+		Assert.Contains ("[sound] sparo", uscita);
+		Assert.Contains ("[sound] esplosioneNemico", uscita);
 	}
 
 	[Fact]
@@ -144,18 +134,8 @@ public class GiocoTests : Partita {
 	[Fact]
 	public void muriLontaniNascostiSalvataggioOndeggiaMusica ()
 	{
-		StringWriter uscita = new StringWriter ();
-		TextWriter console = Console.Out;
-		Console.SetOut (uscita);
-		try
-		{
-			livelloInCorso ();
-		}
-		finally
-		{
-			Console.SetOut (console);
-		}
-		Assert.Matches (@"\[sound\] musica[1-5] \(loop\)", uscita.ToString ());
+		string uscita = stampato (() => livelloInCorso ());
+		Assert.Matches (@"\[sound\] musica[1-5] \(loop\)", uscita);
 		foreach (mattoneController muro in tutti<mattoneController> ())
 		{
 			bool vicino = Vector3.Distance (muro.transform.position, eroe.transform.position) < 50;

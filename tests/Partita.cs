@@ -41,6 +41,23 @@ public abstract class Partita : IDisposable {
 		}
 	}
 
+	// What the program prints while the action runs.
+	protected static string stampato (Action azione)
+	{
+		StringWriter uscita = new StringWriter ();
+		TextWriter console = Console.Out;
+		Console.SetOut (uscita);
+		try
+		{
+			azione ();
+		}
+		finally
+		{
+			Console.SetOut (console);
+		}
+		return uscita.ToString ();
+	}
+
 	protected static T[] tutti<T> () where T : Component
 	{
 		return Object.FindObjectsOfType (typeof(T)).Cast<T> ().ToArray ();

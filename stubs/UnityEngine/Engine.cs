@@ -48,9 +48,7 @@ namespace UnityEngine
 					}
 			}
 			Physics();
-			foreach (MonoBehaviour b in Behaviours())
-				if (b.enabled && b.started)
-					Send(b, "Update");
+			SendToStarted("Update");
 			foreach (Tuple<MonoBehaviour, string, float> i in invokes.ToArray())
 				if (i.Item3 <= Time.time)
 				{
@@ -58,9 +56,7 @@ namespace UnityEngine
 					if (!i.Item1.IsDead)
 						Send(i.Item1, i.Item2);
 				}
-			foreach (MonoBehaviour b in Behaviours())
-				if (b.enabled && b.started)
-					Send(b, "LateUpdate");
+			SendToStarted("LateUpdate");
 
 			foreach (KeyValuePair<GameObject, float> d in destroys.ToArray())
 				if (d.Value <= Time.time)
@@ -91,6 +87,13 @@ namespace UnityEngine
 					if (c is MonoBehaviour && !c.IsDead)
 						list.Add((MonoBehaviour)c);
 			return list;
+		}
+
+		static void SendToStarted(string message)
+		{
+			foreach (MonoBehaviour b in Behaviours())
+				if (b.enabled && b.started)
+					Send(b, message);
 		}
 
 		// Calls the message if the script declares it, private or not. As in Unity, an exception
@@ -135,14 +138,13 @@ namespace UnityEngine
 			HashSet<long> now = new HashSet<long>();
 			for (int i = 0; i < colliders.Count; i++)
 			{
-				Rigidbody rb = colliders[i].rigidbody;
-				if (rb == null || rb.isKinematic)
+				if (!Moves(colliders[i]))
 					continue;
 				for (int j = 0; j < colliders.Count; j++)
 				{
 					Collider a = colliders[i], b = colliders[j];
 					// A pair of two moving bodies is seen from both sides: take it once.
-					if (i == j || (j < i && b.rigidbody != null && !b.rigidbody.isKinematic) || !Overlap(a.transform, b.transform))
+					if (i == j || (j < i && Moves(b)) || !Overlap(a.transform, b.transform))
 						continue;
 					long key = Math.Min(a.id, b.id) * (1L << 32) + Math.Max(a.id, b.id);
 					now.Add(key);
@@ -154,6 +156,12 @@ namespace UnityEngine
 				}
 			}
 			touching = now;
+		}
+
+		static bool Moves(Collider c)
+		{
+			Rigidbody rb = c.rigidbody;
+			return rb != null && !rb.isKinematic;
 		}
 
 		static bool Overlap(Transform a, Transform b)
