@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Game scene rules: saves the captives brought to the save point, completes the level when
-/// enough are saved, ends the game when an enemy has touched the hero, and quits on Escape.
+/// Game scene rules: saves the captives brought to the save point, counting NUMBER_TO_SAVE down,
+/// completes the level when it reaches 0, ends the game when an enemy has touched the hero, and
+/// quits on Escape.
 /// </summary>
 public class gameLogicController : MonoBehaviour {
 
@@ -46,10 +47,12 @@ public class gameLogicController : MonoBehaviour {
 			foreach (prigionieroController prigioniero in FindObjectsOfType (typeof(prigionieroController)))
 			{
 				Vector3 distanza = prigioniero.transform.position - puntoSalvataggio.transform.position;
-				// Within one cell, measured on the ground plane.
-				if (new Vector3 (distanza.x, 0, distanza.z).magnitude < 10)
+				// Inside the save point, which generatoreMondo scales to fill one cell, measured on
+				// the ground plane.
+				if (new Vector3 (distanza.x, 0, distanza.z).magnitude < puntoSalvataggio.transform.localScale.x / 2)
 				{
 					generatoreMondo.SAVED ++;
+					generatoreMondo.NUMBER_TO_SAVE --;
 					statistiche.prisoner_saved ++;
 					statistiche.score += 10;
 					suoni.suona_saved ();
@@ -59,7 +62,7 @@ public class gameLogicController : MonoBehaviour {
 			}
 		}
 
-		if (generatoreMondo.SAVED >= generatoreMondo.NUMBER_TO_SAVE)
+		if (generatoreMondo.NUMBER_TO_SAVE <= 0)
 		{
 			level_completed = true;
 			quadro_finito = true;

@@ -98,6 +98,7 @@ public class GiocoTests : Partita {
 	{
 		livelloInCorso ();
 		sparaA (tutti<nemicoController> ()[0].gameObject);
+		int daSalvare = generatoreMondo.NUMBER_TO_SAVE;
 		cammina (tutti<prigionieroController> ()[0].transform.position);
 		raggio ();
 		cammina (salvataggio, 5);
@@ -106,7 +107,8 @@ public class GiocoTests : Partita {
 			esegui ("wait 0.5");
 		}
 		Assert.Equal (1, statistiche.levels_completed);
-		Assert.InRange (statistiche.prisoner_saved, 1, 9);
+		Assert.InRange (statistiche.prisoner_saved, daSalvare, 9);
+		Assert.Contains ("To save: " + (daSalvare - statistiche.prisoner_saved) + "\n", Programma.mostra ());
 		Assert.StartsWith ("1|" + statistiche.score + "|", PlayerPrefs.GetString ("score0"));
 
 		esegui ("wait 3.1");

@@ -78,11 +78,11 @@ public abstract class Partita : IDisposable {
 		Assert.Equal ("game", Application.loadedLevelName);
 	}
 
-	// A level where no captive is saved at once, and laid out as the test needs.
+	// A level laid out as the test needs.
 	protected static void livelloInCorso (Func<bool> adatto = null)
 	{
 		nuovaPartita ();
-		while (generatoreMondo.SAVED > 0 || (adatto != null && !adatto ()))
+		while (adatto != null && !adatto ())
 		{
 			// What the finished level stored goes with it.
 			File.Delete (PlayerPrefs.file);

@@ -113,6 +113,24 @@ public class RegoleTests : Partita {
 	}
 
 	[Fact]
+	public void ilPrigionieroESalvoSoloDentroIlPuntoDiSalvataggio ()
+	{
+		livelloInCorso ();
+		prigionieroController prigioniero = tutti<prigionieroController> ()[0];
+		int daSalvare = generatoreMondo.NUMBER_TO_SAVE;
+		// Where a group in the next cell stands nearest to the start.
+		prigioniero.transform.position = salvataggio + new Vector3 (10 - 10 / 3f, 0, 0);
+		esegui ("wait 0.1");
+		Assert.NotNull (prigioniero);
+		Assert.Equal (daSalvare, generatoreMondo.NUMBER_TO_SAVE);
+
+		prigioniero.transform.position = salvataggio + new Vector3 (4, 0, 0);
+		esegui ("wait 0.1");
+		Assert.True (prigioniero == null);
+		Assert.Equal (daSalvare - 1, generatoreMondo.NUMBER_TO_SAVE);
+	}
+
+	[Fact]
 	public void ilNemicoUccideIlPrigionieroCheTocca ()
 	{
 		livelloInCorso ();
