@@ -121,7 +121,7 @@ public class RegoleTests : Partita {
 		// Where a group in the next cell stands nearest to the start.
 		prigioniero.transform.position = salvataggio + new Vector3 (10 - 10 / 3f, 0, 0);
 		esegui ("wait 0.1");
-		Assert.NotNull (prigioniero);
+		Assert.False (prigioniero == null);
 		Assert.Equal (daSalvare, generatoreMondo.NUMBER_TO_SAVE);
 
 		prigioniero.transform.position = salvataggio + new Vector3 (4, 0, 0);
