@@ -139,6 +139,6 @@ public class RegoleTests : Partita {
 		prigioniero.transform.position = nemico.transform.position + new Vector3 (1, 0, 0);
 		esegui ("wait 0.1");
 		Assert.True (prigioniero == null);
-		Assert.NotNull (nemico);
+		Assert.False (nemico == null);
 	}
 }
