@@ -18,7 +18,7 @@ public class popolaHelp : MonoBehaviour {
 		
 		messaggi.Add ("The aim of the game is to save a number of prisoners \nin the maze of each level, and to do this you have to \ngroup them and bring them to a save point placed randomly within the maze.");
 		
-		messaggi.Add ("The groups of prisoners are scattered randomly \nin the path of each level, and to find them you'll have to \nexplore" 
+		messaggi.Add ("The groups of prisoners are scattered randomly \nin the path of each level, and to find them you'll have to \nexplore " 
 		              +"the maze by seeking help from the map on the top screen.");
 		
 		messaggi.Add ("Enemy bases are scattered randomly in the path, \nand these bases are colored red.\nThe save point instead is colored blue.");

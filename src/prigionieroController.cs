@@ -49,6 +49,8 @@ public class prigionieroController : MonoBehaviour {
 				}else{
 					cancellaLaLinea();
 				}
+			}else{
+				cancellaLaLinea();
 			}
 			
 		}else

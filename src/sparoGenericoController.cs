@@ -166,9 +166,9 @@ public class sparoGenericoController : MonoBehaviour {
 				figlio.GetComponent<Canvas>().enabled = true;
 			}
 			
-			// Any child whose name contains "alone_lampeggiante" also contains "alone", so it is
-			// switched back on here after being hidden above.
-			if (figlio.gameObject.name.Contains("alone")) {
+			// "alone_lampeggiante" also contains "alone", so the blinking halo, hidden above, is
+			// left out here.
+			if (figlio.gameObject.name.Contains("alone") && !figlio.gameObject.name.Contains("alone_lampeggiante")) {
 				//abilito l'alone normale
 				figlio.renderer.enabled = true;
 			}
