@@ -157,12 +157,12 @@ public class generatoreMondo : MonoBehaviour
 		puntoSalvataggio = (GameObject)Resources.Load("prefabs/PuntoDiSalvataggio");
 
 		//this is a wall
-        muro = muri[(int)Random.Range(0, muri.Length)];
+        muro = muri[Random.Range(0, muri.Length)];
         
-        pavimento = pavimenti[(int)Random.Range(0, pavimenti.Length)];
+        pavimento = pavimenti[Random.Range(0, pavimenti.Length)];
         
         //This is the texture of what we find between the walls
-        pavimentiDisegno = pavimentiDisegni[(int)Random.Range(0, pavimentiDisegni.Length)];
+        pavimentiDisegno = pavimentiDisegni[Random.Range(0, pavimentiDisegni.Length)];
         protagonista = GameObject.Find ("PROTAGONISTA");
         
 		print ("pavimento = " + pavimento);
@@ -361,7 +361,7 @@ public class generatoreMondo : MonoBehaviour
 	public void piazzaProtagonista()
 	{
 		// Needs at least one floor cell; an empty list makes the index lookup throw.
-		int indice = (int)Random.Range (0, posizioniVuote.Count);
+		int indice = Random.Range (0, posizioniVuote.Count);
 		int[] sceltoCasuale = posizioniVuote[indice];
 		Vector3 pos = new Vector3 (sceltoCasuale[0]* larghezzaMattoni, 2.0f, sceltoCasuale[1] * larghezzaMattoni);
 		GameObject prota = GameObject.Find ("PROTAGONISTA");
@@ -386,9 +386,9 @@ public class generatoreMondo : MonoBehaviour
 		int avanzamentoTemp = 0;
 		for (int j=0; j<numeroGruppetti; j++)
 		{
-			int indice = (int)Random.Range (0, posizioniVuote.Count);
+			int indice = Random.Range (0, posizioniVuote.Count);
 			// The integer overload of Random.Range excludes the maximum, so this yields 1 to 9.
-			int prigCount = (int)Random.Range (1, 10);
+			int prigCount = Random.Range (1, 10);
 			print ("piazza gruppe " + j);
 			print ("piazza calla " + indice);
 			avanzamentoTemp = 0;
@@ -427,7 +427,7 @@ public class generatoreMondo : MonoBehaviour
 	{
 		for (int j=0; j<numeroGruppetti; j++)
 		{
-			int indice = (int)Random.Range (0, posizioniVuote.Count);
+			int indice = Random.Range (0, posizioniVuote.Count);
 			float tempPosX = posizioniVuote[indice][0]*larghezzaMattoni;
 			float tempPosY = posizioniVuote[indice][1]*larghezzaMattoni;
 			if (covoNemico != null)
