@@ -173,8 +173,7 @@ public class generatoreMondo : MonoBehaviour
 		float red = Random.Range (0.4f, 1);
 		float green = Random.Range (0.4f, 1);
 		float blue = Random.Range (0.4f, 1);
-		Color c1 = new Color(red, green, blue);
-		baseColor = c1;
+		baseColor = new Color(red, green, blue);
 
 		float tempColor = Random.Range (0.1f, 0.5f);
 		sole = GameObject.Find ("sole");
@@ -405,7 +404,7 @@ public class generatoreMondo : MonoBehaviour
 				{
 					if (prigioniero != null && avanzamentoTemp < prigCount)
 					{
-						GameObject nuovoPrigioniero = (GameObject)Instantiate (prigioniero, new Vector3(tempPosX, 2f, tempPosY), Quaternion.identity);
+						Instantiate (prigioniero, new Vector3(tempPosX, 2f, tempPosY), Quaternion.identity);
 						avanzamentoTemp ++;
 						CAPTIVES ++;
 					}
@@ -482,8 +481,6 @@ public class generatoreMondo : MonoBehaviour
 		PlayerPrefs.SetInt("levels_started", statistiche.levels_started);
 		PlayerPrefs.SetInt("levels_completed", statistiche.levels_completed);
 		PlayerPrefs.SetInt("num_game_overs", statistiche.num_game_overs);
-		
-		String statistiche_score = "" + statistiche.level + "," + statistiche.score + "," + statistiche.time + "," + statistiche.prisoner_saved + "," + statistiche.enemies_killed + "," + statistiche.captives_killed + "," + statistiche.shots + "," + statistiche.levels_started + "," + statistiche.levels_completed + "," + statistiche.num_game_overs + ",";
 		
 		PlayerPrefs.Save();
 		

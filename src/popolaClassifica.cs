@@ -154,19 +154,6 @@ public class popolaClassifica : MonoBehaviour {
 				}
 				
 			}
-			if(statistiche.score > 0){
-				string vale = ""+statistiche.level+"|"+
-					statistiche.score+"|"+
-						statistiche.time+"|"+
-						statistiche.prisoner_saved+"|"+
-						statistiche.enemies_killed+"|"+
-						statistiche.captives_killed+"|"+
-						statistiche.shots+"|"+
-						statistiche.levels_started+"|"+
-						statistiche.levels_completed+"|"+
-						statistiche.num_game_overs+"|";
-				
-			}
 			
 			// Bubble sort by score, ascending, so the highest score ends last, which is where
 			// Update begins reading.

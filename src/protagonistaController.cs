@@ -153,7 +153,7 @@ public class protagonistaController : MonoBehaviour {
 				{
 					if (Time.time > nextFire)
 					{
-						GameObject tempGameObject = (GameObject)Instantiate(projectile, cannone.transform.position, transform.rotation);
+						Instantiate(projectile, cannone.transform.position, transform.rotation);
 						nextFire = Time.time + fireRate;
 					}
 				}
