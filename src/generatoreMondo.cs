@@ -61,7 +61,7 @@ public class generatoreMondo : MonoBehaviour
 
 	
 	IMap mappa;
-	int laghezzaMondo;
+	int larghezzaMondo;
 	int altezzaMondo;
 	float larghezzaMattoni;
 	GameObject protagonista;
@@ -272,11 +272,11 @@ public class generatoreMondo : MonoBehaviour
 		
 		// The map is square, LEVEL+9 cells a side, with up to LEVEL+9 rooms of size 2 to 4; level
 		// 1 gives a 10x10 grid.
-		IMapCreationStrategy<Map> mapCreationStrategy = new RandomRoomsMapCreationStrategy<Map>(laghezzaMondo, altezzaMondo, LEVEL + 9, 4, 2);
+		IMapCreationStrategy<Map> mapCreationStrategy = new RandomRoomsMapCreationStrategy<Map>(larghezzaMondo, altezzaMondo, LEVEL + 9, 4, 2);
         mappa = Map.Create(mapCreationStrategy);
 		for (int i=0; i<altezzaMondo; i++)
 		{
-			for (int j=0; j<laghezzaMondo; j++)
+			for (int j=0; j<larghezzaMondo; j++)
 			{
 				// RogueSharp prints a wall cell as "#" and an open, walkable cell as "."; other
 				// symbols get neither wall nor floor.
@@ -441,7 +441,7 @@ public class generatoreMondo : MonoBehaviour
 	void creaLevel ()
 	{
 		// The grid grows by one cell per side per level, and cells are 10 world units wide.
-		laghezzaMondo = LEVEL+9;
+		larghezzaMondo = LEVEL+9;
 		altezzaMondo = LEVEL+9;
 		larghezzaMattoni = 10;
 		

@@ -18,7 +18,7 @@ public  class mainMenu : MonoBehaviour {
 
 	private RogueSharp.IMap mappa;
 
-	private int laghezzaMondo;
+	private int larghezzaMondo;
 	private int altezzaMondo;
 	private float larghezzaMattoni;
 	/// <summary>
@@ -98,7 +98,7 @@ public  class mainMenu : MonoBehaviour {
 	    }
 			
 		//prima di creare il percorso setto le variabili di inizializzazione
-		laghezzaMondo = 9 + (LEVEL);
+		larghezzaMondo = 9 + (LEVEL);
 		altezzaMondo = 9 + (LEVEL);
 		larghezzaMattoni = 20f;
 
@@ -125,12 +125,12 @@ public  class mainMenu : MonoBehaviour {
 
 		// Arguments are width, height, at most 9+LEVEL rooms (19 here), and room size between 2
 		// and 4 cells.
-		RogueSharp.IMapCreationStrategy<RogueSharp.Map> _mapCreationStrategy = new RogueSharp.RandomRoomsMapCreationStrategy<RogueSharp.Map>(laghezzaMondo, altezzaMondo, 9+(LEVEL), 4, 2);
+		RogueSharp.IMapCreationStrategy<RogueSharp.Map> _mapCreationStrategy = new RogueSharp.RandomRoomsMapCreationStrategy<RogueSharp.Map>(larghezzaMondo, altezzaMondo, 9+(LEVEL), 4, 2);
 		mappa = RogueSharp.Map.Create(_mapCreationStrategy);
 				
 		for (int i = 0; i < altezzaMondo; i++) {
 
-						for (int j=0; j<laghezzaMondo; j++){
+						for (int j=0; j<larghezzaMondo; j++){
 						
 							// Cells are read by their string form, so only '#' and '.' are
 							// handled; any other symbol produces no object.
