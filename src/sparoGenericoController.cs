@@ -9,7 +9,7 @@ using System.Linq;
 /// </summary>
 public class sparoGenericoController : MonoBehaviour {
 	
-	private GameObject protagonista;
+	private GameObject obiettivoCamminata;
 	private static GameObject frammentoEsplosione;
 	private GameObject cannone;
 	private GameObject mirino;
@@ -19,13 +19,13 @@ public class sparoGenericoController : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		protagonista = GameObject.Find("obiettivo_camminata");
+		obiettivoCamminata = GameObject.Find("obiettivo_camminata");
 		
 		cannone = GameObject.Find("cannone");
 		mirino = GameObject.Find("mirino");
-		// Only the player is checked here; cannone and mirino must also exist or the direction
+		// Only the walk target is checked here; cannone and mirino must also exist or the direction
 		// line throws.
-		if (protagonista!=null) {
+		if (obiettivoCamminata!=null) {
 			Vector3 direzione = (cannone.transform.position-mirino.transform.position);
 			
 			// Velocity points from the sight toward the cannon, so the -100 factor flips it to
