@@ -27,9 +27,9 @@ public class settingController : MonoBehaviour {
 	{
 		generatoreMondo.CAMERA_MODE ++;
 
-		if(generatoreMondo.CAMERA_MODE>4)
+		if(generatoreMondo.CAMERA_MODE>generatoreMondo.CAMERA_MODE_DYNAMIC)
 		{
-			generatoreMondo.CAMERA_MODE = 1;
+			generatoreMondo.CAMERA_MODE = generatoreMondo.CAMERA_MODE_NORMAL;
 		}
 	}
 
@@ -40,9 +40,9 @@ public class settingController : MonoBehaviour {
 	{
 		generatoreMondo.GAME_DIFFICULTY ++;
 		
-		if(generatoreMondo.GAME_DIFFICULTY>2)
+		if(generatoreMondo.GAME_DIFFICULTY>generatoreMondo.GAME_DIFFICULTY_HIGH)
 		{
-			generatoreMondo.GAME_DIFFICULTY = 1;
+			generatoreMondo.GAME_DIFFICULTY = generatoreMondo.GAME_DIFFICULTY_NORMAL;
 		}
 	}
 	
@@ -50,9 +50,9 @@ public class settingController : MonoBehaviour {
 	{
 		generatoreMondo.ENEMY_SPEED ++;
 		
-		if(generatoreMondo.ENEMY_SPEED>2)
+		if(generatoreMondo.ENEMY_SPEED>generatoreMondo.ENEMY_SPEED_SLOW)
 		{
-			generatoreMondo.ENEMY_SPEED = 1;
+			generatoreMondo.ENEMY_SPEED = generatoreMondo.ENEMY_SPEED_NORMAL;
 		}
 	}
 	
@@ -60,9 +60,9 @@ public class settingController : MonoBehaviour {
 	{
 		generatoreMondo.ENEMY_NUMBER ++;
 		
-		if(generatoreMondo.ENEMY_NUMBER>2)
+		if(generatoreMondo.ENEMY_NUMBER>generatoreMondo.ENEMY_NUMBER_LOW)
 		{
-			generatoreMondo.ENEMY_NUMBER = 1;
+			generatoreMondo.ENEMY_NUMBER = generatoreMondo.ENEMY_NUMBER_NORMAL;
 		}
 	}
 
