@@ -73,7 +73,7 @@ public class generatoreMondo : MonoBehaviour
 	/// </summary>
 	public List<int[]> posizioniVuote; //all free positions on the map
 	
-	//enemies
+	//captives
 	GameObject prigioniero;
 	List<GameObject> listaPrigionieri;
 	
@@ -582,8 +582,8 @@ public class generatoreMondo : MonoBehaviour
 			if (statistiche.score > 0)
 			{
 				String statistiche_score = "" + statistiche.level + "|" + statistiche.score + "|" + statistiche.time + "|" + statistiche.prisoner_saved + "|" + statistiche.enemies_killed + "|" + statistiche.captives_killed + "|" + statistiche.shots + "|" + statistiche.levels_started + "|" + statistiche.levels_completed + "|" + statistiche.num_game_overs + "|";
-				// The current run is added only once per punteggioAggiornato flag, which the flag
-				// reset prevents from repeating.
+				// The current run is added only after gameLogicController sets punteggioAggiornato,
+				// and the flag is cleared so that it is added once.
 				if (punteggioAggiornato)
 				{
 					classificaPunti.Add(statistiche_score);

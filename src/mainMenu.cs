@@ -226,7 +226,7 @@ public  class mainMenu : MonoBehaviour {
 		GameObject confirmStartGameMenu = GameObject.Find ("confirmStartMenu");
 		GameObject startGameMenu = GameObject.Find ("startGameMenu");
 		// Menus are swapped by height: the old panel drops to y -30 and the new one starts at y 10
-		// rising at 8 units per second; mainMenuController stops it above y 30.
+		// rising at 8 units per second; startGameController stops it above y 30.
 		confirmStartGameMenu.transform.position = new Vector3 (confirmStartGameMenu.transform.position.x, -30, confirmStartGameMenu.transform.position.z);
 		startGameMenu.transform.position = new Vector3(startGameMenu.transform.position.x, 10, startGameMenu.transform.position.z);
 		startGameMenu.rigidbody.velocity = Vector3.up*8;

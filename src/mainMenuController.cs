@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Makes a menu panel rise at start and stop once it passes y 30, the ceiling for every panel
-/// raised by mainMenu.
+/// Makes the main menu rise at start and stop once it passes y 30.
 /// </summary>
 public class mainMenuController : MonoBehaviour {
 

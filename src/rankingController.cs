@@ -60,7 +60,7 @@ public class rankingController : MonoBehaviour {
 
 	/// <summary>
 	/// Moves to the next page of ten scores, clamped so the page start never passes
-	/// SCORES_NUMBER_MAX - 10; with 50 scores the last start is 40.
+	/// SCORES_NUMBER_MAX - 10, the start of the last page of ten.
 	/// </summary>
 	public void next()
 	{

@@ -11,7 +11,7 @@ public class startGameController : MonoBehaviour {
 	void Update () {
 
 
-		// The main menu stops lower than the other panels, at y 30 instead of 40.
+		// The start game panel stops at y 30, as the main menu and the confirm panel do.
 		if (this.transform.transform.position.y > 30)
 		{
 			this.transform.rigidbody.velocity = Vector3.zero;
